@@ -706,7 +706,7 @@ namespace ArtNetSetting
             "GRB Light",
             "GBR Light",
             "BRG Light",
-            "BGR Lihgt"});
+            "BGR Light"});
             this.ComBox_ColorStyle.Location = new System.Drawing.Point(32, 74);
             this.ComBox_ColorStyle.Name = "ComBox_ColorStyle";
             this.ComBox_ColorStyle.Size = new System.Drawing.Size(327, 23);

@@ -124,7 +124,7 @@ namespace ArtNetSetting
         {
             try
             {
-                string broadcastIP = "255.255.255.255:12580";
+                string broadcastIP = Environment.GetEnvironmentVariable("TC808_BROADCAST") ?? "255.255.255.255:12580";
                 IPEndPoint iPEnd = new IPEndPoint(IPAddress.Parse(broadcastIP.Split(':')[0]), int.Parse(broadcastIP.Split(':')[1]));
                 IPEndPoint iPEnd2 = new IPEndPoint(SelectedIp, 12580);
                 // Sent in the system ANSI code page, while replies are decoded as UTF-8; the two
@@ -885,13 +885,15 @@ namespace ArtNetSetting
             if (e.ColumnIndex == 0 || e.ColumnIndex == 1)
             {
                 // Columns 0 and 1 hold the IP address and mask and follow the same rules as
-                // CheckIpAddress. CancelEdit discards the typed text and restores the previous
-                // value instead of keeping the editor open.
+                // CheckIpAddress. CancelEdit discards the typed text and ends the edit, and
+                // e.Cancel keeps the previous value where the grid would still commit the typed
+                // one (Mono's CommitEdit writes it unless the event is cancelled).
                 string[] codideIP = e.FormattedValue.ToString().Split('.');
                 if (codideIP.Length != 4)
                 {
                     MessageBox.Show("Please enter the correct IP address！", "Information message", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     TableForController.CancelEdit();
+                    e.Cancel = true;
                     return;
                 }
                 else
@@ -901,6 +903,7 @@ namespace ArtNetSetting
                     {
                         MessageBox.Show("Please enter the correct IP address！", "Information message", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         TableForController.CancelEdit();
+                        e.Cancel = true;
                         return;
                     }
                     //判断每个部分是否在0~255之间
@@ -913,6 +916,7 @@ namespace ArtNetSetting
                         {
                             MessageBox.Show("Please enter the correct IP address！", "Information message", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             TableForController.CancelEdit();
+                            e.Cancel = true;
                             return;
                         }
                     }
@@ -920,6 +924,7 @@ namespace ArtNetSetting
                     {
                         MessageBox.Show("Please enter the correct IP address！", "Information message", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         TableForController.CancelEdit();
+                        e.Cancel = true;
                         return;
                     }
                 }
@@ -933,6 +938,7 @@ namespace ArtNetSetting
                 {
                     MessageBox.Show("Please enter the correct IP address", "Information message", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     TableForController.CancelEdit();
+                    e.Cancel = true;
                     return;
                 }
 
@@ -944,6 +950,7 @@ namespace ArtNetSetting
                     {
                         MessageBox.Show("Please enter a number greater than 0 and less than 32768！", "Information message", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         TableForController.CancelEdit();
+                        e.Cancel = true;
                         return;
                     }
                 }
@@ -951,6 +958,7 @@ namespace ArtNetSetting
                 {
                     MessageBox.Show("Please enter a number greater than 0 and less than 32768！", "Information message", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     TableForController.CancelEdit();
+                    e.Cancel = true;
                     return;
                 }
             }
@@ -965,6 +973,7 @@ namespace ArtNetSetting
                 {
                     MessageBox.Show("Please enter the correct MAC address！", "Information message", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     TableForController.CancelEdit();
+                    e.Cancel = true;
                     return;
                 }
                 else
@@ -974,6 +983,7 @@ namespace ArtNetSetting
                     {
                         MessageBox.Show("Please enter the correct MAC address！", "Information message", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         TableForController.CancelEdit();
+                        e.Cancel = true;
                         return;
                     }
                     //判断每个部分是否在0~255之间
@@ -990,6 +1000,7 @@ namespace ArtNetSetting
                         {
                             MessageBox.Show("Please enter the correct MAC address！", "Information message", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             TableForController.CancelEdit();
+                            e.Cancel = true;
                             return;
                         }
                     }
@@ -997,6 +1008,7 @@ namespace ArtNetSetting
                     {
                         MessageBox.Show("Please enter the correct MAC address！", "Information message", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         TableForController.CancelEdit();
+                        e.Cancel = true;
                         return;
                     }
                 }
