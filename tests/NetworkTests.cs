@@ -42,9 +42,10 @@ namespace ArtNetSetting.Tests
                 Assert.True(standIn.WaitFor("stored 127.0.0.3,255.0.0.0,5,1,WS2811,170(1U),use 4 Ports,02-00-00-00-00-33"));
 
                 ui.Click("Btn_search", Ui.Press(DialogResult.OK));
+                string[][] rows = Enumerable.Range(0, table.Rows.Count).Select(r => Row(table, r)).ToArray();
                 Assert.Equal(new[] { "127.0.0.3", "255.0.0.0", "5", "1", "WS2811", "170(1U)", "use 4 Ports", "02-00-00-00-00-33", "02-00-00-00-00-33", "V1.0" },
-                    Enumerable.Range(0, table.Rows.Count).Select(r => Row(table, r)).Single(r => r[0] == "127.0.0.3"));
-                Assert.Equal("1", Enumerable.Range(0, table.Rows.Count).Select(r => Row(table, r)).Single(r => r[0] == "127.0.0.2")[2]);
+                    rows.Single(r => r[0] == "127.0.0.3"));
+                Assert.Equal("1", rows.Single(r => r[0] == "127.0.0.2")[2]);
             }
         }
 
