@@ -25,7 +25,7 @@ namespace ArtNetSetting
 			{
 				string port = row.Cells[0].Value as string;
 				string color = row.Cells[1].Value as string;
-				if (!string.IsNullOrWhiteSpace(port) && color != null)
+				if (!string.IsNullOrWhiteSpace(port) && !string.IsNullOrEmpty(color))
 				{
 					this.PortColor[port] = color;
 				}

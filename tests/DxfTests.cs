@@ -132,7 +132,9 @@ namespace ArtNetSetting.Tests
             {
                 Func<string, string, string, Action<Form>> choose = (port, style, button) => f =>
                 {
-                    Ui.Field<DataGridView>(f, "TablePortColor").Rows.Add(port, style);
+                    var table = Ui.Field<DataGridView>(f, "TablePortColor");
+                    table.Rows.Add(port, style);
+                    table.Rows.Add("c1p1", ""); // a port whose style cell was left without a choice
                     Ui.Field<Button>(f, button).PerformClick();
                 };
                 ui.Get<ComboBox>("ComBox_ColorStyle").SelectedIndex = 5;
