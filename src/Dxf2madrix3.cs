@@ -335,6 +335,7 @@ namespace ArtNetSetting
                     };
                     saveFileDialog.ShowDialog();
                     string pString = saveFileDialog.FileName;
+                    saveFileDialog.Dispose();
                     // An empty file name means the dialog was cancelled, so nothing is written.
                     if (pString != "")
                     {
@@ -640,6 +641,7 @@ namespace ArtNetSetting
             };
             saveFileDialog.ShowDialog();
             string exportPath = saveFileDialog.FileName;
+            saveFileDialog.Dispose();
             // An empty path means the save dialog was cancelled, and no file is written.
             if (exportPath == "")
             {

@@ -43,7 +43,10 @@ namespace ArtNetSetting
 			{
 				return null;
 			}
-			return Assembly.Load((byte[])new System.Resources.ResourceManager(this.GetType().Namespace + ".Properties.Resources", Assembly.GetExecutingAssembly()).GetObject(text1));
+			// An assembly that is not embedded gives null, and the runtime goes on with its own
+			// failure instead of an exception from this handler.
+			byte[] assembly = (byte[])new System.Resources.ResourceManager(this.GetType().Namespace + ".Properties.Resources", Assembly.GetExecutingAssembly()).GetObject(text1);
+			return assembly == null ? null : Assembly.Load(assembly);
 		}
         #region  记录网卡信息
         /// <summary>
@@ -109,7 +112,8 @@ namespace ArtNetSetting
             this.TableForController.Rows.Clear();
             // The reply socket is opened only after the broadcast socket has closed; both bind to
             // SelectedIp:12580.
-            TransmitBroadcast("Search TC808");
+            if (!TransmitBroadcast("Search TC808"))
+                return;
             // Blocks the UI thread until a full second passes with no reply.
             RecvFromController();
             // Shown even when no controller answered.
@@ -120,8 +124,10 @@ namespace ArtNetSetting
         ///<summary>
         ///广播数据
         ///</summary>
-        void TransmitBroadcast(string message)
+        /// <returns>false when the send failed; the error box has then been shown.</returns>
+        bool TransmitBroadcast(string message)
         {
+            Socket udpServer = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
             try
             {
                 string broadcastIP = Environment.GetEnvironmentVariable("TC808_BROADCAST") ?? "255.255.255.255:12580";
@@ -130,7 +136,6 @@ namespace ArtNetSetting
                 // Sent in the system ANSI code page, while replies are decoded as UTF-8; the two
                 // agree only for ASCII text.
                 byte[] output = Encoding.Default.GetBytes(message);
-                Socket udpServer = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
                 // ReuseAddress lets this socket and the receive socket bind the same
                 // SelectedIp:12580. Binding to SelectedIp picks the card the broadcast leaves
                 // from.
@@ -143,8 +148,11 @@ namespace ArtNetSetting
             catch (Exception ex) {
                 // This is also the path taken while SelectedIp is still null, since the endpoint
                 // constructor throws on a null address.
+                udpServer.Close();
                 MessageBox.Show("Communication error!please check selected network cards!");
+                return false;
             }
+            return true;
         }
 
         void RecvFromController()
@@ -208,7 +216,8 @@ namespace ArtNetSetting
         {
             // Goes to every controller on the segment, e.g.
             // "SetAddress,UsedChannelQty:3,StartChannel:1".
-            TransmitBroadcast("SetAddress,UsedChannelQty:"+this.NUM_ChannelUsedQty.Value.ToString()+",StartChannel:"+this.NUM_StartChannel.Value.ToString());//参数设置
+            if (!TransmitBroadcast("SetAddress,UsedChannelQty:"+this.NUM_ChannelUsedQty.Value.ToString()+",StartChannel:"+this.NUM_StartChannel.Value.ToString()))//参数设置
+                return;
             Console.WriteLine("SetAddress,UsedChannelQty:" + this.NUM_ChannelUsedQty.Value.ToString() + ",StartChannel:" + this.NUM_StartChannel.Value.ToString());
             MessageBox.Show("Sent successfully!", "Prompt message", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 
@@ -232,10 +241,11 @@ namespace ArtNetSetting
 							arg += ",";
 						}
 					}
-                    TransmitBroadcast(arg.TrimEnd(new char[]
+                    if (!TransmitBroadcast(arg.TrimEnd(new char[]
 					{
 						','
-					}));
+					})))
+						return;
 					// Rows go out 100 ms apart on the UI thread, so 5 rows keep the window busy
 					// for about 1 s, including the final 500 ms.
 					Thread.Sleep(100);
@@ -260,6 +270,7 @@ namespace ArtNetSetting
             openFileDialog.Filter = "DXF files|*.dxf";
             openFileDialog.Title = "Please select dxf file";
             openFileDialog.InitialDirectory = Path.GetFullPath(".");
+            using (openFileDialog)
             if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
                   try
@@ -378,9 +389,9 @@ namespace ArtNetSetting
             // ReuseAddress allows the bind while another socket holds that port.
             IPEndPoint iPEnd_self = new IPEndPoint(SelectedIp, 6454);//绑定到服务器本机IP
             byte[] output = outputUDP.ToArray();
+            Socket udpServer = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
             try
             {
-                Socket udpServer = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
                 udpServer.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
                 // Needed when Test_CtlIP holds a broadcast address, which CheckIpAddress accepts.
                 udpServer.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Broadcast, true);
@@ -392,6 +403,7 @@ namespace ArtNetSetting
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
+                udpServer.Close();
                 // Returning false is how the test loop learns to stop and restore its controls.
                 MessageBox.Show("Unable to connect to the network！", "information message", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
@@ -420,13 +432,16 @@ namespace ArtNetSetting
                 return;
             }
 
-            var testmode = Task.Run(
-                     () =>
+            // A start that comes while the previous task still runs makes that task leave its
+            // loop and send its blank frames; this task begins after it has ended.
+            int run = ++TestRun;
+            TestTask = TestTask.ContinueWith(
+                     previous =>
                      {
                          // The pattern is rebuilt from the controls on every pass, so changes to
                          // ports, colour, pixel and controller number take effect live. The IP,
                          // universe count and network card are locked while this runs.
-                         while (TestNow)
+                         while (TestNow && run == TestRun)
                          {
                              //端口数
                              int portNumber = this.Btn_Use4Ports_TestMode.Checked ? 4 : 8;
@@ -1033,6 +1048,8 @@ namespace ArtNetSetting
 
 
         private bool TestNow = false;//测试显示开关标记
+        private int TestRun = 0;
+        private Task TestTask = Task.CompletedTask;
         private IPAddress SelectedIp = null;
         /// <summary>
         /// Set in the constructor. It gives code outside the form access to this instance and its
