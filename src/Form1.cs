@@ -34,19 +34,19 @@ namespace ArtNetSetting
 			// Keeps only the simple name: "netDxf, Version=..." gives "netDxf", and a bare
 			// "Foo.Bar.dll" gives "Foo.Bar", which becomes the resource key "Foo_Bar" after the
 			// next line.
-			string text1 = args.Name.Contains(",") ? args.Name.Substring(0, args.Name.IndexOf(',')) : args.Name.Replace(".dll", "");
-			text1 = text1.Replace(".", "_");
+			string resourceName = args.Name.Contains(",") ? args.Name.Substring(0, args.Name.IndexOf(',')) : args.Name.Replace(".dll", "");
+			resourceName = resourceName.Replace(".", "_");
 			// Satellite lookups such as "X.resources" end in "_resources" here; answering null
 			// stops the ResourceManager below from re-entering this handler while it loads its own
 			// resources.
-			if (text1.EndsWith("_resources"))
+			if (resourceName.EndsWith("_resources"))
 			{
 				return null;
 			}
 			// An assembly that is not embedded gives null, and the runtime goes on with its own
 			// failure instead of an exception from this handler.
-			byte[] assembly = (byte[])new System.Resources.ResourceManager(this.GetType().Namespace + ".Properties.Resources", Assembly.GetExecutingAssembly()).GetObject(text1);
-			return assembly == null ? null : Assembly.Load(assembly);
+			byte[] rawAssembly = (byte[])new System.Resources.ResourceManager(this.GetType().Namespace + ".Properties.Resources", Assembly.GetExecutingAssembly()).GetObject(resourceName);
+			return rawAssembly == null ? null : Assembly.Load(rawAssembly);
 		}
         #region  记录网卡信息
         /// <summary>
@@ -131,8 +131,8 @@ namespace ArtNetSetting
             try
             {
                 string broadcastIP = Environment.GetEnvironmentVariable("TC808_BROADCAST") ?? "255.255.255.255:12580";
-                IPEndPoint iPEnd = new IPEndPoint(IPAddress.Parse(broadcastIP.Split(':')[0]), int.Parse(broadcastIP.Split(':')[1]));
-                IPEndPoint iPEnd2 = new IPEndPoint(SelectedIp, 12580);
+                IPEndPoint broadcastEnd = new IPEndPoint(IPAddress.Parse(broadcastIP.Split(':')[0]), int.Parse(broadcastIP.Split(':')[1]));
+                IPEndPoint localEnd = new IPEndPoint(SelectedIp, 12580);
                 // Sent in the system ANSI code page, while replies are decoded as UTF-8; the two
                 // agree only for ASCII text.
                 byte[] output = Encoding.Default.GetBytes(message);
@@ -141,8 +141,8 @@ namespace ArtNetSetting
                 // from.
                 udpServer.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
                 udpServer.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Broadcast, true);
-                udpServer.Bind(iPEnd2);
-                udpServer.SendTo(output, output.Length, SocketFlags.None, iPEnd);
+                udpServer.Bind(localEnd);
+                udpServer.SendTo(output, output.Length, SocketFlags.None, broadcastEnd);
                 udpServer.Close();
             }
             catch (Exception ex) {
@@ -159,11 +159,11 @@ namespace ArtNetSetting
         {
             byte[] readBuff = new byte[1024];
             char[] split = { ',' };
-            EndPoint iPEnd = new IPEndPoint(IPAddress.Any, 12580);
-            IPEndPoint iPEnd2 = new IPEndPoint(SelectedIp, 12580);
+            EndPoint sender = new IPEndPoint(IPAddress.Any, 12580);
+            IPEndPoint localEnd = new IPEndPoint(SelectedIp, 12580);
             Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
             socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
-            socket.Bind(iPEnd2);
+            socket.Bind(localEnd);
             // The loop below has no other exit. The timeout throws, the catch ends the search, and
             // each reply extends the search by up to a second.
             socket.ReceiveTimeout = 1000;
@@ -174,9 +174,9 @@ namespace ArtNetSetting
                 {
                     // On Windows, a datagram longer than the 1024-byte buffer makes ReceiveFrom
                     // throw, which ends the search the same way a timeout does.
-                    var len = socket.ReceiveFrom(readBuff, ref iPEnd);
+                    var len = socket.ReceiveFrom(readBuff, ref sender);
                     string str = Encoding.UTF8.GetString(readBuff, 0, len);
-                    Console.WriteLine("从ip"+ (iPEnd as IPEndPoint).Address.ToString()+":"+ (iPEnd as IPEndPoint).Port.ToString() + "Get" + str);
+                    Console.WriteLine("从ip"+ (sender as IPEndPoint).Address.ToString()+":"+ (sender as IPEndPoint).Port.ToString() + "Get" + str);
                     string[] content = str.Split(split);
                   
                     // Reply fields map to IP, mask, slave count, start universe, chip, universes
@@ -283,7 +283,7 @@ namespace ArtNetSetting
                     return;
                 }
 
-               Dxf2madrix3 FTM = new Dxf2madrix3();
+               Dxf2madrix3 converter = new Dxf2madrix3();
 
                 Dictionary<string, List<Dxf2madrix3.Circles>> AllPortInfomation;
                 // 判断dxf是否准确可用
@@ -293,10 +293,10 @@ namespace ArtNetSetting
                 // 默认模块尺寸
                 double ModelSize;
      
-                // 灯珠+灯槽尺寸
-                int LShapeStructLength;
-                int LShapeStructWidth;
-                AllPortInfomation = FTM.GetAllPortPixelsInfomation(doc, out cond_FileEffective, out ModelSize, out LShapeStructLength, out LShapeStructWidth);
+                // Ports per controller and universes per port
+                int usedPorts;
+                int usedUniverses;
+                AllPortInfomation = converter.GetAllPortPixelsInfomation(doc, out cond_FileEffective, out ModelSize, out usedPorts, out usedUniverses);
                 // When the drawing is rejected, nothing is written.
                 if (!cond_FileEffective) { return; } 
               
@@ -307,10 +307,10 @@ namespace ArtNetSetting
                 // 获取xml设置文件最大坐标信息
                 int xmlMaxX_index;
                 int xmlMaxY_index;
-                FTM.FindLimitCoordinate(AllPortInfomation, ModelSize, out x_dis, out y_dis, out xmlMaxX_index, out xmlMaxY_index);
+                converter.FindLimitCoordinate(AllPortInfomation, ModelSize, out x_dis, out y_dis, out xmlMaxX_index, out xmlMaxY_index);
                 // 转换为从原点开始找到的LED序列并写入xml文档
-                    Dictionary<string, List<Dxf2madrix3.Circles>> dictRelationLoction = FTM.GetRelationLoction(AllPortInfomation, x_dis, y_dis, ModelSize);
-                FTM.CreatXmlDocment(dictRelationLoction, LShapeStructLength, LShapeStructWidth, xmlMaxX_index, xmlMaxY_index, 1);
+                    Dictionary<string, List<Dxf2madrix3.Circles>> dictRelationLoction = converter.GetRelationLoction(AllPortInfomation, x_dis, y_dis, ModelSize);
+                converter.CreatXmlDocment(dictRelationLoction, usedPorts, usedUniverses, xmlMaxX_index, xmlMaxY_index, 1);
 
             }
         }
@@ -327,8 +327,8 @@ namespace ArtNetSetting
         public bool CheckIpAddress(string ipaddress)
         {
             {
-                string[] codideIP = ipaddress.Split('.');
-                if (codideIP.Length != 4)
+                string[] ipParts = ipaddress.Split('.');
+                if (ipParts.Length != 4)
                 {
                     MessageBox.Show("Please enter the correct IP address！", "information message", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return false;
@@ -336,7 +336,7 @@ namespace ArtNetSetting
                 else
                 {
                     //判断是否含有空格
-                    if (codideIP[0].IndexOf(' ') >= 0 || codideIP[1].IndexOf(' ') >= 0 || codideIP[2].IndexOf(' ') >= 0 || codideIP[3].IndexOf(' ') >= 0)
+                    if (ipParts[0].IndexOf(' ') >= 0 || ipParts[1].IndexOf(' ') >= 0 || ipParts[2].IndexOf(' ') >= 0 || ipParts[3].IndexOf(' ') >= 0)
                     {
                         MessageBox.Show("Please enter the correct IP address！", "information message", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return false;
@@ -345,8 +345,8 @@ namespace ArtNetSetting
                     try
                     {
                         if (
-        (int.Parse(codideIP[0]) > 255 || int.Parse(codideIP[0]) < 0) || (int.Parse(codideIP[1]) > 255 || int.Parse(codideIP[1]) < 0) ||
-        (int.Parse(codideIP[2]) > 255 || int.Parse(codideIP[2]) < 0) || (int.Parse(codideIP[3]) > 255 || int.Parse(codideIP[3]) < 0)
+        (int.Parse(ipParts[0]) > 255 || int.Parse(ipParts[0]) < 0) || (int.Parse(ipParts[1]) > 255 || int.Parse(ipParts[1]) < 0) ||
+        (int.Parse(ipParts[2]) > 255 || int.Parse(ipParts[2]) < 0) || (int.Parse(ipParts[3]) > 255 || int.Parse(ipParts[3]) < 0)
        )
                         {
                             MessageBox.Show("Please enter the correct IP address！", "information message", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -363,23 +363,23 @@ namespace ArtNetSetting
                 return true;
             }
         }
-        public bool SendDataForArtnet(byte[] DmxData, int PacketNumbers, string Address)
+        public bool SendDataForArtnet(byte[] DmxData, int Universe, string Address)
         {
             // Also runs on the test task's thread, so a bad address shows a box from there and
             // stops the test.
             if (!CheckIpAddress(Address))
                 return false;
             IPAddress addr = IPAddress.Parse(Address);
-            IPEndPoint iPEnd = new IPEndPoint(addr, 6454);//EndPoints are used to indicate network addresses
+            IPEndPoint controllerEnd = new IPEndPoint(addr, 6454);//EndPoints are used to indicate network addresses
 
             //添加Artnet包头
             byte[] packet = new byte[]{ 0x41, 0x72, 0x74, 0x2d, 0x4e, 0x65, 0x74, 0x00, 0x00, 0x50, 0x00, 0x0e, 0x00, 0x00,
-                Convert.ToByte(PacketNumbers % 256),
-                Convert.ToByte((PacketNumbers & 0x7f00) / 255),
+                Convert.ToByte(Universe % 256),
+                Convert.ToByte((Universe & 0x7f00) / 255),
                 Convert.ToByte((DmxData.Length&0xff00)/255),
                 Convert.ToByte((DmxData.Length & 0xff)) };
-            // The computed header fields above split PacketNumbers into a low byte and a 7-bit
-            // high byte, and write the data length high byte first. PacketNumbers 300 gives 44 and
+            // The computed header fields above split Universe into a low byte and a 7-bit
+            // high byte, and write the data length high byte first. Universe 300 gives 44 and
             // 1, and a 510-byte buffer gives 1 and 254 (0x01FE). Dividing by 255 still yields the
             // high byte for the values used here, e.g. 0x0100/255 = 1 and 0x7f00/255 = 127.
             // Universe bit 15 is dropped.
@@ -387,7 +387,7 @@ namespace ArtNetSetting
 
             // Binding the local side to SelectedIp:6454 makes the packet leave the chosen card.
             // ReuseAddress allows the bind while another socket holds that port.
-            IPEndPoint iPEnd_self = new IPEndPoint(SelectedIp, 6454);//绑定到服务器本机IP
+            IPEndPoint localEnd = new IPEndPoint(SelectedIp, 6454);//绑定到服务器本机IP
             byte[] output = outputUDP.ToArray();
             Socket udpServer = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
             try
@@ -395,8 +395,8 @@ namespace ArtNetSetting
                 udpServer.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
                 // Needed when Test_CtlIP holds a broadcast address, which CheckIpAddress accepts.
                 udpServer.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Broadcast, true);
-                udpServer.Bind(iPEnd_self);
-                udpServer.SendTo(output, output.Length, SocketFlags.None, iPEnd);
+                udpServer.Bind(localEnd);
+                udpServer.SendTo(output, output.Length, SocketFlags.None, controllerEnd);
                 //等待对方的接收对象的接收
                 udpServer.Close();
             }
@@ -461,12 +461,12 @@ namespace ArtNetSetting
                              {
                                  // 510 bytes holds 170 pixels at 3 channels each, which is where
                                  // the 170-pixel universe size used throughout comes from.
-                                 byte[] temDmXData = new byte[0x1fe];
+                                 byte[] dmxData = new byte[0x1fe];
                                  for (int j = 0; j < 0x1fe; j++)
                                  {
-                                     temDmXData[j] = 0;
+                                     dmxData[j] = 0;
                                  }
-                                 CmdList.Add(temDmXData);
+                                 CmdList.Add(dmxData);
                              }
                              // Pixel numbers are 1-based, with 170 pixels to a universe and 3
                              // bytes per pixel. PixelLocation 200 gives universe (199/170) = 1 and
@@ -903,8 +903,8 @@ namespace ArtNetSetting
                 // CheckIpAddress. CancelEdit discards the typed text and ends the edit, and
                 // e.Cancel keeps the previous value where the grid would still commit the typed
                 // one (Mono's CommitEdit writes it unless the event is cancelled).
-                string[] codideIP = e.FormattedValue.ToString().Split('.');
-                if (codideIP.Length != 4)
+                string[] ipParts = e.FormattedValue.ToString().Split('.');
+                if (ipParts.Length != 4)
                 {
                     MessageBox.Show("Please enter the correct IP address！", "Information message", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     TableForController.CancelEdit();
@@ -914,7 +914,7 @@ namespace ArtNetSetting
                 else
                 {
                     //判断是否含有空格
-                    if (codideIP[0].IndexOf(' ') >= 0 || codideIP[1].IndexOf(' ') >= 0 || codideIP[2].IndexOf(' ') >= 0 || codideIP[3].IndexOf(' ') >= 0)
+                    if (ipParts[0].IndexOf(' ') >= 0 || ipParts[1].IndexOf(' ') >= 0 || ipParts[2].IndexOf(' ') >= 0 || ipParts[3].IndexOf(' ') >= 0)
                     {
                         MessageBox.Show("Please enter the correct IP address！", "Information message", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         TableForController.CancelEdit();
@@ -925,8 +925,8 @@ namespace ArtNetSetting
                     try
                     {
                         if (
-        (int.Parse(codideIP[0]) > 255 || int.Parse(codideIP[0]) < 0) || (int.Parse(codideIP[1]) > 255 || int.Parse(codideIP[1]) < 0) ||
-        (int.Parse(codideIP[2]) > 255 || int.Parse(codideIP[2]) < 0) || (int.Parse(codideIP[3]) > 255 || int.Parse(codideIP[3]) < 0)
+        (int.Parse(ipParts[0]) > 255 || int.Parse(ipParts[0]) < 0) || (int.Parse(ipParts[1]) > 255 || int.Parse(ipParts[1]) < 0) ||
+        (int.Parse(ipParts[2]) > 255 || int.Parse(ipParts[2]) < 0) || (int.Parse(ipParts[3]) > 255 || int.Parse(ipParts[3]) < 0)
        )
                         {
                             MessageBox.Show("Please enter the correct IP address！", "Information message", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -957,11 +957,11 @@ namespace ArtNetSetting
                     return;
                 }
 
-                int temItemValue = 0;
-                bool ItemValue= int.TryParse(e.FormattedValue.ToString(), out temItemValue);
-                if(ItemValue)
+                int number = 0;
+                bool isNumber = int.TryParse(e.FormattedValue.ToString(), out number);
+                if (isNumber)
                 {
-                    if (temItemValue <= 0 || temItemValue > 32768)
+                    if (number <= 0 || number > 32768)
                     {
                         MessageBox.Show("Please enter a number greater than 0 and less than 32768！", "Information message", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         TableForController.CancelEdit();
@@ -983,8 +983,8 @@ namespace ArtNetSetting
                 // NewMacAddress takes six hyphen-separated hex groups, e.g. "00-1A-2B-3C-4D-5E".
                 // The < 0 test matters because base-16 conversion wraps 8-digit groups, so
                 // "FFFFFFFF" gives -1.
-                string[] codideIP = e.FormattedValue.ToString().Split('-');
-                if (codideIP.Length != 6)
+                string[] macParts = e.FormattedValue.ToString().Split('-');
+                if (macParts.Length != 6)
                 {
                     MessageBox.Show("Please enter the correct MAC address！", "Information message", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     TableForController.CancelEdit();
@@ -994,7 +994,7 @@ namespace ArtNetSetting
                 else
                 {
                     //判断是否含有空格
-                    if (codideIP[0].IndexOf(' ') >= 0 || codideIP[1].IndexOf(' ') >= 0 || codideIP[2].IndexOf(' ') >= 0 || codideIP[3].IndexOf(' ') >= 0 || codideIP[4].IndexOf(' ') >= 0 || codideIP[5].IndexOf(' ') >= 0)
+                    if (macParts[0].IndexOf(' ') >= 0 || macParts[1].IndexOf(' ') >= 0 || macParts[2].IndexOf(' ') >= 0 || macParts[3].IndexOf(' ') >= 0 || macParts[4].IndexOf(' ') >= 0 || macParts[5].IndexOf(' ') >= 0)
                     {
                         MessageBox.Show("Please enter the correct MAC address！", "Information message", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         TableForController.CancelEdit();
@@ -1005,12 +1005,12 @@ namespace ArtNetSetting
                     try
                     {
                         if (
-        (Convert.ToInt32(codideIP[0], 16) > 255 || Convert.ToInt32(codideIP[0], 16) < 0) ||
-        (Convert.ToInt32(codideIP[1], 16) > 255 || Convert.ToInt32(codideIP[1], 16) < 0) ||
-        (Convert.ToInt32(codideIP[2], 16) > 255 || Convert.ToInt32(codideIP[2], 16) < 0) ||
-        (Convert.ToInt32(codideIP[3], 16) > 255 || Convert.ToInt32(codideIP[3], 16) < 0) ||
-        (Convert.ToInt32(codideIP[4], 16) > 255 || Convert.ToInt32(codideIP[4], 16) < 0) ||
-        (Convert.ToInt32(codideIP[5], 16) > 255 || Convert.ToInt32(codideIP[5], 16) < 0)
+        (Convert.ToInt32(macParts[0], 16) > 255 || Convert.ToInt32(macParts[0], 16) < 0) ||
+        (Convert.ToInt32(macParts[1], 16) > 255 || Convert.ToInt32(macParts[1], 16) < 0) ||
+        (Convert.ToInt32(macParts[2], 16) > 255 || Convert.ToInt32(macParts[2], 16) < 0) ||
+        (Convert.ToInt32(macParts[3], 16) > 255 || Convert.ToInt32(macParts[3], 16) < 0) ||
+        (Convert.ToInt32(macParts[4], 16) > 255 || Convert.ToInt32(macParts[4], 16) < 0) ||
+        (Convert.ToInt32(macParts[5], 16) > 255 || Convert.ToInt32(macParts[5], 16) < 0)
        )
                         {
                             MessageBox.Show("Please enter the correct MAC address！", "Information message", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -1059,13 +1059,13 @@ namespace ArtNetSetting
 
         private void btn_ChooseColor_Click(object sender, EventArgs e)
         {
-            FormChooseColor findForm = new FormChooseColor();
-            if (findForm.ShowDialog(this) == DialogResult.OK)
+            FormChooseColor chooseColor = new FormChooseColor();
+            if (chooseColor.ShowDialog(this) == DialogResult.OK)
             {
                 // Runs only on OK, so cancelling keeps the previous mapping. The old dictionary is
                 // emptied before it is replaced, so any other holder of it sees it empty.
                 otherControllerPortColor.Clear();
-                otherControllerPortColor = findForm.PortColor;
+                otherControllerPortColor = chooseColor.PortColor;
             }
         }
         #region  //控制器IP表格预设信息Dictionary
