@@ -14,7 +14,7 @@ namespace ArtNetSetting
 {
     public class Dxf2madrix3
     {
-        private enum MyEnum
+        private enum PointMatch
         {
             NoEqual,
             StartPointEqual,
@@ -90,9 +90,9 @@ namespace ArtNetSetting
         }
         public Dictionary<string, List<Circles>> GetAllPortPixelsInfomation(DxfDocument Dxf, out bool PortNameCheckOK, out double diameter, out int usedPorts, out int usedUniverse)
         {
-            // FirstPoint is reused across labels. It is reset from each label position before that
-            // label's walk begins.
-            MyVector2 FirstPoint = new MyVector2();
+            // CurrentPoint is reused across labels. It is reset from each label position before
+            // that label's walk begins.
+            MyVector2 CurrentPoint = new MyVector2();
             Dictionary<string, List<Circles>> AllControllerInfo = new Dictionary<string, List<Circles>>();
             bool FoundLine = false;
             List<Lines> AllLines = new List<Lines>();
@@ -145,19 +145,19 @@ namespace ArtNetSetting
             }
             foreach (var item in AllTexts)    //get port number
             {
-                string[] spilt;
+                string[] labelParts;
                 // A label such as "c2p3" splits into "", "2", "3": index 1 is the controller and
                 // index 2 is the port. A label with too few parts throws IndexOutOfRange, which
                 // the catch below reports as an error.
-                spilt = item.Name.Split((new char[] { 'c', 'p', 'C', 'P' }));
+                labelParts = item.Name.Split((new char[] { 'c', 'p', 'C', 'P' }));
                 try
                 {
-                    if (Int32.TryParse(spilt[1], out int tag1) && Int32.TryParse(spilt[2], out int tag2))
+                    if (Int32.TryParse(labelParts[1], out int controller) && Int32.TryParse(labelParts[2], out int port))
                     {
                         // Controller and port must be at least 1, and the port at most 8. Any port
                         // above 4 switches the layout to 8 ports per controller, which changes
                         // every universe offset computed later.
-                        if (tag1 == 0 || tag2 == 0 || tag2 > 8)
+                        if (controller == 0 || port == 0 || port > 8)
                         {
                             MessageBox.Show("Wrong port name found!-->" + item.Name + "\r\nName the port as cxpy！", "Information message", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             PortNameCheckOK = false;
@@ -167,7 +167,7 @@ namespace ArtNetSetting
                         }
                         else
                         {
-                            if (tag2 > 4)
+                            if (port > 4)
                             {
                                 usedPorts = 8;
                             }
@@ -189,11 +189,11 @@ namespace ArtNetSetting
                     return AllControllerInfo;
                 }
             }
-            foreach (var item2 in AllTexts)   //get related lines and circles by port number
+            foreach (var label in AllTexts)   //get related lines and circles by port number
             {
                 List<Circles> RelatedCircles = new List<Circles>();
-                FirstPoint.vx = item2.PostionX;
-                FirstPoint.vy = item2.PostionY;
+                CurrentPoint.vx = label.PostionX;
+                CurrentPoint.vy = label.PostionY;
                 for (; ; )
                 {
                     // Walks one chain starting at the label position. Each step consumes the
@@ -201,20 +201,20 @@ namespace ArtNetSetting
                     // this or any later chain. The walk stops when no line touches the current
                     // point, or when the far end of a touching line has no circle. A label must
                     // therefore sit exactly (after rounding) on a line endpoint.
-                    int FoundLineIndex = AllLines.FindIndex(line => (line.StartPointX == FirstPoint.vx && line.StartPointY == FirstPoint.vy) || (line.EndPointX == FirstPoint.vx && line.EndPointY == FirstPoint.vy));
+                    int FoundLineIndex = AllLines.FindIndex(line => (line.StartPointX == CurrentPoint.vx && line.StartPointY == CurrentPoint.vy) || (line.EndPointX == CurrentPoint.vx && line.EndPointY == CurrentPoint.vy));
                     if (FoundLineIndex != -1)
                     {
                         // CompareVector2 returns 1 for a start-point match and 2 for an end-point
-                        // match, which is why the MyEnum order must stay NoEqual, StartPointEqual,
-                        // EndPointEqual.
-                        if (CompareVector2(AllLines[FoundLineIndex], FirstPoint) == (int)MyEnum.StartPointEqual)
+                        // match, which is why the PointMatch order must stay NoEqual,
+                        // StartPointEqual, EndPointEqual.
+                        if (CompareVector2(AllLines[FoundLineIndex], CurrentPoint) == (int)PointMatch.StartPointEqual)
                         {
                             int FoundCirclesIndex = AllCircles.FindIndex(cir => cir.CenterX == AllLines[FoundLineIndex].EndPointX && cir.CenterY == AllLines[FoundLineIndex].EndPointY);
                             if (FoundCirclesIndex != -1)
                             {
                                 RelatedCircles.Add(AllCircles[FoundCirclesIndex]);
-                                FirstPoint.vx = AllCircles[FoundCirclesIndex].CenterX;
-                                FirstPoint.vy = AllCircles[FoundCirclesIndex].CenterY;
+                                CurrentPoint.vx = AllCircles[FoundCirclesIndex].CenterX;
+                                CurrentPoint.vy = AllCircles[FoundCirclesIndex].CenterY;
                                 AllCircles.RemoveAt(FoundCirclesIndex);
                                 AllLines.RemoveAt(FoundLineIndex);
                                 FoundLine = true;
@@ -225,14 +225,14 @@ namespace ArtNetSetting
                                 break;
                             }
                         }
-                        else if (CompareVector2(AllLines[FoundLineIndex], FirstPoint) == (int)MyEnum.EndPointEqual)
+                        else if (CompareVector2(AllLines[FoundLineIndex], CurrentPoint) == (int)PointMatch.EndPointEqual)
                         {
                             int FoundCirclesIndex = AllCircles.FindIndex(cir => cir.CenterX == AllLines[FoundLineIndex].StartPointX && cir.CenterY == AllLines[FoundLineIndex].StartPointY);
                             if (FoundCirclesIndex != -1)
                             {
                                 RelatedCircles.Add(AllCircles[FoundCirclesIndex]);
-                                FirstPoint.vx = AllCircles[FoundCirclesIndex].CenterX;
-                                FirstPoint.vy = AllCircles[FoundCirclesIndex].CenterY;
+                                CurrentPoint.vx = AllCircles[FoundCirclesIndex].CenterX;
+                                CurrentPoint.vy = AllCircles[FoundCirclesIndex].CenterY;
                                 AllCircles.RemoveAt(FoundCirclesIndex);
                                 AllLines.RemoveAt(FoundLineIndex);
                                 FoundLine = true;
@@ -259,12 +259,12 @@ namespace ArtNetSetting
                         // Dictionary.Add throws ArgumentException on a repeated label, and the
                         // catch below reports it as a duplicate port. The check is case sensitive,
                         // so "c1p1" and "C1P1" are treated as different labels.
-                        AllControllerInfo.Add(item2.Name, RelatedCircles);  //add related circles to dinctionary by controller name vary-key
+                        AllControllerInfo.Add(label.Name, RelatedCircles);  //add related circles to dinctionary by controller name vary-key
                         // Each port is capped at 1020 pixels (6 × 170).
                         if (RelatedCircles.Count > 1020)
                         {
                             PortNameCheckOK = false;
-                            MessageBox.Show("Found controller port" + item2.Name.ToString() + " over 1020 pixels！Please reduce pixel QTY！", "Information message！", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            MessageBox.Show("Found controller port" + label.Name.ToString() + " over 1020 pixels！Please reduce pixel QTY！", "Information message！", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             usedPorts = 8;
                             Form1.MainForm.pBar1.Value = 0;
                             return AllControllerInfo;
@@ -284,7 +284,7 @@ namespace ArtNetSetting
 
             //Get Total Pixels
             int TotalPixels = 0;
-            int UsedUniverse = 1;
+            int PortUniverses = 1;
             foreach (var item in AllControllerInfo)
             {
                 TotalPixels += item.Value.Count;
@@ -293,31 +293,31 @@ namespace ArtNetSetting
                 // ports, so every port reserves the same number of universes.
                 if ((item.Value.Count % 170) > 0)
                 {
-                    UsedUniverse = (item.Value.Count / 170) + 1;
+                    PortUniverses = (item.Value.Count / 170) + 1;
                 }
                 else
                 {
-                    UsedUniverse = (item.Value.Count / 170);
+                    PortUniverses = (item.Value.Count / 170);
                 }
-                if (UsedUniverse > usedUniverse)
+                if (PortUniverses > usedUniverse)
                 {
-                    usedUniverse = UsedUniverse;
+                    usedUniverse = PortUniverses;
                 }
             }
             //Print Remian Circles Infomation
-            StringBuilder st = new StringBuilder(10);
-            int tag = 0;
+            StringBuilder report = new StringBuilder(10);
+            int number = 0;
             foreach (var item in AllCircles)
             {
-                tag++;
-                st.Append("circle NO. " + tag.ToString() + "  coordinate  x-->" + item.CenterX.ToString() + "=========y-->" + item.CenterY.ToString() + "\r\n");
+                number++;
+                report.Append("circle NO. " + number.ToString() + "  coordinate  x-->" + item.CenterX.ToString() + "=========y-->" + item.CenterY.ToString() + "\r\n");
             }
 
-            tag = 0;
+            number = 0;
             foreach (var item in AllLines)
             {
-                tag++;
-                st.Append("line NO. " + tag.ToString() + " startpoint x-->" + item.StartPointX.ToString() + "========startpoint Y-->" + item.StartPointY.ToString() + "  endpoint x-->" + item.EndPointX.ToString() + "======== endpoint Y-->" + item.EndPointY.ToString() + "\r\n");
+                number++;
+                report.Append("line NO. " + number.ToString() + " startpoint x-->" + item.StartPointX.ToString() + "========startpoint Y-->" + item.StartPointY.ToString() + "  endpoint x-->" + item.EndPointX.ToString() + "======== endpoint Y-->" + item.EndPointY.ToString() + "\r\n");
             }
 
 
@@ -334,12 +334,12 @@ namespace ArtNetSetting
                         Filter = "txt files (*.txt)|*.txt|All files (*.*)|*.*"
                     };
                     saveFileDialog.ShowDialog();
-                    string pString = saveFileDialog.FileName;
+                    string reportPath = saveFileDialog.FileName;
                     saveFileDialog.Dispose();
                     // An empty file name means the dialog was cancelled, so nothing is written.
-                    if (pString != "")
+                    if (reportPath != "")
                     {
-                        File.WriteAllText(pString, st.ToString());
+                        File.WriteAllText(reportPath, report.ToString());
                     }
                 }
                 PortNameCheckOK = false;
@@ -484,7 +484,7 @@ namespace ArtNetSetting
         /// </summary>
         public void CreatXmlDocment(Dictionary<string, List<Circles>> AllPixelsInfo, int UsedPorts, int UsedUniverses, int WidthX, int HightY, int MaxZ)
         {
-            int i = 0;     // set ID tag
+            int fixtureId = 0;     // set ID tag
             XmlDocument MyXmlDocument = new XmlDocument();
             XmlDeclaration xml = MyXmlDocument.CreateXmlDeclaration("1.0", "UTF-8", null);   //set file declaration
             MyXmlDocument.AppendChild(xml);
@@ -536,10 +536,10 @@ namespace ArtNetSetting
 
             foreach (var item in AllPixelsInfo)
             {
-                string[] spilt = item.Key.Split((new char[] { 'c', 'p', 'C', 'P' }));
+                string[] labelParts = item.Key.Split((new char[] { 'c', 'p', 'C', 'P' }));
                 String channelr, channelg, channelb, channel0Color, channel1Color, channel2Color;
-                String ctemp = Form1.MainForm.ComBox_ColorStyle.SelectedItem.ToString();
-                Colorstyle(ctemp, out channelr, out channelg, out channelb, out channel0Color, out channel1Color, out channel2Color);  //choose address order and colorstyle
+                String colorStyle = Form1.MainForm.ComBox_ColorStyle.SelectedItem.ToString();
+                Colorstyle(colorStyle, out channelr, out channelg, out channelb, out channel0Color, out channel1Color, out channel2Color);  //choose address order and colorstyle
                 //compared some controller port are different color with public color
                 foreach (var itemCompared in Form1.MainForm.otherControllerPortColor)
                 {
@@ -547,15 +547,15 @@ namespace ArtNetSetting
                     {
 
                         Colorstyle(itemCompared.Value, out channelr, out channelg, out channelb, out channel0Color, out channel1Color, out channel2Color);  //choose address order and colorstyle
-                        ctemp = itemCompared.Value;
+                        colorStyle = itemCompared.Value;
                         Console.WriteLine("Found different color " + itemCompared.Key.ToString() + "-->" + itemCompared.Value.ToString());
                         break;
                     }
                 }
-                //enumerate all dic of key, get key by 1:fisrt * second _3rad+1
-                int UniCount = ((Convert.ToInt32(spilt[1]) - 1) * UsedPorts + (Convert.ToInt32(spilt[2]) - 1)) * UsedUniverses + 1;
+                // The port's first universe: ((controller - 1) * ports + (port - 1)) * universes per port + 1
+                int FirstUniverse = ((Convert.ToInt32(labelParts[1]) - 1) * UsedPorts + (Convert.ToInt32(labelParts[2]) - 1)) * UsedUniverses + 1;
 
-                int PortCount = 0;  //Count for port DMX Universe and DMX Channel
+                int PixelIndex = 0;  //Pixel index in the port, which gives its DMX Universe and DMX Channel
                 foreach (var pixelitem in item.Value)
                 {
                     XmlElement fixture = MyXmlDocument.CreateElement("fixture");
@@ -568,9 +568,9 @@ namespace ArtNetSetting
                     XmlElement manufacturer = MyXmlDocument.CreateElement("manufacturer");
                     manufacturer.SetAttribute("value", "!generic");
                     XmlElement unit_name = MyXmlDocument.CreateElement("unit_name");
-                    unit_name.SetAttribute("value", ctemp);
+                    unit_name.SetAttribute("value", colorStyle);
                     XmlElement short_name = MyXmlDocument.CreateElement("short_name");
-                    short_name.SetAttribute("value", ctemp + "_");
+                    short_name.SetAttribute("value", colorStyle + "_");
                     XmlElement protocol_name = MyXmlDocument.CreateElement("protocol_name");
                     protocol_name.SetAttribute("value", "1 pixel");
                     unit_specification.AppendChild(manufacturer);
@@ -599,11 +599,11 @@ namespace ArtNetSetting
                     unit_settings.SetAttribute("version", "0x03000000");
                     fixture.AppendChild(unit_settings);
                     XmlElement fixture_id = MyXmlDocument.CreateElement("fixture_id");
-                    // i runs across all ports, so fixture IDs are unique in the file and follow
-                    // dictionary order.
-                    fixture_id.SetAttribute("value", i.ToString());
+                    // fixtureId runs across all ports, so fixture IDs are unique in the file and
+                    // follow dictionary order.
+                    fixture_id.SetAttribute("value", fixtureId.ToString());
                     XmlElement user_short_name = MyXmlDocument.CreateElement("user_short_name");
-                    user_short_name.SetAttribute("value", ctemp + " #" + (i + 1).ToString());   //name shown in madrix
+                    user_short_name.SetAttribute("value", colorStyle + " #" + (fixtureId + 1).ToString());   //name shown in madrix
                     XmlElement position = MyXmlDocument.CreateElement("position");
                     position.SetAttribute("version", "0x03000000");  //coordinate in madrix
                     // Relative positions are rounded half away from zero to whole grid cells. For
@@ -613,20 +613,20 @@ namespace ArtNetSetting
                     position.SetAttribute("z", "0");
                     XmlElement dmx_universe = MyXmlDocument.CreateElement("dmx_universe");
                     // There are 170 pixels per universe. Pixel index 170 of a port moves to
-                    // UniCount + 1.
-                    dmx_universe.SetAttribute("value", (PortCount / 170 + UniCount).ToString());  //DMX Universe
+                    // FirstUniverse + 1.
+                    dmx_universe.SetAttribute("value", (PixelIndex / 170 + FirstUniverse).ToString());  //DMX Universe
                     XmlElement dmx_channel = MyXmlDocument.CreateElement("dmx_channel");
                     // Each pixel uses 3 channels, and the channel is numbered from 0. For example,
                     // pixel 0 is at channel 0, pixel 169 at channel 507, and pixel 170 wraps to
                     // channel 0 of the next universe.
-                    dmx_channel.SetAttribute("value", ((PortCount * 3) % 510).ToString());  //DMX Channel
+                    dmx_channel.SetAttribute("value", ((PixelIndex * 3) % 510).ToString());  //DMX Channel
                     unit_settings.AppendChild(fixture_id);
                     unit_settings.AppendChild(user_short_name);
                     unit_settings.AppendChild(position);
                     unit_settings.AppendChild(dmx_universe);
                     unit_settings.AppendChild(dmx_channel);
-                    i++;
-                    PortCount++;
+                    fixtureId++;
+                    PixelIndex++;
                 }
             }
             //patch level 1 child XmlElement fixture_group_list
