@@ -145,11 +145,10 @@ namespace ArtNetSetting
             }
             foreach (var item in AllTexts)    //get port number
             {
-                string[] labelParts;
                 // A label such as "c2p3" splits into "", "2", "3": index 1 is the controller and
                 // index 2 is the port. A label with too few parts throws IndexOutOfRange, which
                 // the catch below reports as an error.
-                labelParts = item.Name.Split((new char[] { 'c', 'p', 'C', 'P' }));
+                string[] labelParts = item.Name.Split((new char[] { 'c', 'p', 'C', 'P' }));
                 try
                 {
                     if (Int32.TryParse(labelParts[1], out int controller) && Int32.TryParse(labelParts[2], out int port))
@@ -183,7 +182,7 @@ namespace ArtNetSetting
                 }
                 catch (Exception e)
                 {
-                    MessageBox.Show(e.Message.ToString(), "Information message", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(e.Message, "Information message", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     PortNameCheckOK = false;
                     Form1.MainForm.pBar1.Value = 0;
                     return AllControllerInfo;
@@ -264,7 +263,7 @@ namespace ArtNetSetting
                         if (RelatedCircles.Count > 1020)
                         {
                             PortNameCheckOK = false;
-                            MessageBox.Show("Found controller port" + label.Name.ToString() + " over 1020 pixels！Please reduce pixel QTY！", "Information message！", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            MessageBox.Show("Found controller port" + label.Name + " over 1020 pixels！Please reduce pixel QTY！", "Information message！", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             usedPorts = 8;
                             Form1.MainForm.pBar1.Value = 0;
                             return AllControllerInfo;
@@ -548,7 +547,7 @@ namespace ArtNetSetting
 
                         Colorstyle(itemCompared.Value, out channelr, out channelg, out channelb, out channel0Color, out channel1Color, out channel2Color);  //choose address order and colorstyle
                         colorStyle = itemCompared.Value;
-                        Console.WriteLine("Found different color " + itemCompared.Key.ToString() + "-->" + itemCompared.Value.ToString());
+                        Console.WriteLine("Found different color " + itemCompared.Key + "-->" + itemCompared.Value);
                         break;
                     }
                 }

@@ -65,7 +65,7 @@ namespace ArtNetSetting
 			this.CB_UsedUniverse_TestMode.SelectedIndex = 0;//每个端口一行
 			// Must follow the index assignment above. Index 0 gives a limit of 170, one universe
 			// per port.
-			this.PixelLocation.Maximum = (decimal)((this.CB_UsedUniverse_TestMode.SelectedIndex + 1) * 170);
+			this.PixelLocation.Maximum = (this.CB_UsedUniverse_TestMode.SelectedIndex + 1) * 170;
             // Lets the test task started in SwitchTest_Click read and write controls from a pool
             // thread without the cross-thread exception.
             CheckForIllegalCrossThreadCalls = false;
@@ -145,7 +145,7 @@ namespace ArtNetSetting
                 udpServer.SendTo(output, output.Length, SocketFlags.None, broadcastEnd);
                 udpServer.Close();
             }
-            catch (Exception ex) {
+            catch (Exception) {
                 // This is also the path taken while SelectedIp is still null, since the endpoint
                 // constructor throws on a null address.
                 udpServer.Close();
@@ -241,10 +241,7 @@ namespace ArtNetSetting
 							arg += ",";
 						}
 					}
-                    if (!TransmitBroadcast(arg.TrimEnd(new char[]
-					{
-						','
-					})))
+                    if (!TransmitBroadcast(arg.TrimEnd(',')))
 						return;
 					// Rows go out 100 ms apart on the UI thread, so 5 rows keep the window busy
 					// for about 1 s, including the final 500 ms.
@@ -277,7 +274,7 @@ namespace ArtNetSetting
                 {
                     doc = DxfDocument.Load(openFileDialog.FileName);
                 }
-                catch (Exception ex) {
+                catch (Exception) {
                     // Any load failure lands here, not only a version mismatch.
                     MessageBox.Show("This version does not support！\nPlease import 2013/2017/2018 version dxf file！", "information message");
                     return;
@@ -353,7 +350,7 @@ namespace ArtNetSetting
                             return false;
                         }
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     {
                         MessageBox.Show("Please enter the correct IP address！", "information message", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return false;
@@ -890,7 +887,7 @@ namespace ArtNetSetting
             // Keeps PixelUniversePosition below the universe count: the top value 170*U gives
             // (170*U-1)/170 = U-1. NumericUpDown clamps the current value when the maximum drops,
             // so 700 becomes 510 when switching to 3 universes.
-            this.PixelLocation.Maximum = (decimal)((this.CB_UsedUniverse_TestMode.SelectedIndex + 1) * 170);//点灯位置也变化
+            this.PixelLocation.Maximum = (this.CB_UsedUniverse_TestMode.SelectedIndex + 1) * 170;//点灯位置也变化
         }
         #endregion
 
@@ -935,7 +932,7 @@ namespace ArtNetSetting
                             return;
                         }
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     {
                         MessageBox.Show("Please enter the correct IP address！", "Information message", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         TableForController.CancelEdit();
@@ -957,8 +954,7 @@ namespace ArtNetSetting
                     return;
                 }
 
-                int number = 0;
-                bool isNumber = int.TryParse(e.FormattedValue.ToString(), out number);
+                bool isNumber = int.TryParse(e.FormattedValue.ToString(), out int number);
                 if (isNumber)
                 {
                     if (number <= 0 || number > 32768)
@@ -1019,7 +1015,7 @@ namespace ArtNetSetting
                             return;
                         }
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     {
                         MessageBox.Show("Please enter the correct MAC address！", "Information message", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         TableForController.CancelEdit();
