@@ -894,12 +894,12 @@ namespace ArtNetSetting
         #region TC808输入检错
         private void TableForController_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
-            if (e.ColumnIndex == 0 || e.ColumnIndex == 1)
+            if (e.ColumnIndex == IPaddress.Index || e.ColumnIndex == NetMask.Index)
             {
-                // Columns 0 and 1 hold the IP address and mask and follow the same rules as
-                // CheckIpAddress. CancelEdit discards the typed text and ends the edit, and
-                // e.Cancel keeps the previous value where the grid would still commit the typed
-                // one (Mono's CommitEdit writes it unless the event is cancelled).
+                // The IP address and mask follow the same rules as CheckIpAddress. CancelEdit
+                // discards the typed text and ends the edit, and e.Cancel keeps the previous value
+                // where the grid would still commit the typed one (Mono's CommitEdit writes it
+                // unless the event is cancelled).
                 string[] ipParts = e.FormattedValue.ToString().Split('.');
                 if (ipParts.Length != 4)
                 {
@@ -943,7 +943,7 @@ namespace ArtNetSetting
             }
 
             // Slave count and start universe accept whole numbers from 1 to 32768 inclusive.
-            if (e.ColumnIndex == 2 || e.ColumnIndex == 3)
+            if (e.ColumnIndex == SlaverCounter.Index || e.ColumnIndex == BeginUniverse.Index)
             {
 
                 if (e.FormattedValue.ToString().IndexOf(' ') >= 0)
@@ -974,7 +974,7 @@ namespace ArtNetSetting
                 }
             }
 
-            if (e.ColumnIndex == 8)
+            if (e.ColumnIndex == NewMacAddress.Index)
             {
                 // NewMacAddress takes six hyphen-separated hex groups, e.g. "00-1A-2B-3C-4D-5E".
                 // The < 0 test matters because base-16 conversion wraps 8-digit groups, so
