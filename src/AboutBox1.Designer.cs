@@ -7,7 +7,6 @@ namespace ArtNetSetting
 	public partial class AboutBox1 : Form
 	{
 
-		// Methods
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing && (this.components != null))

@@ -6,7 +6,6 @@ namespace ArtNetSetting
 
 	public partial class AboutBox1 : Form
 	{
-		// Methods
 		public AboutBox1()
 		{
 			this.InitializeComponent();

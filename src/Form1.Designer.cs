@@ -8,7 +8,6 @@ namespace ArtNetSetting
 	public partial class Form1 : Form
 	{
 
-		// Methods
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing && (this.components != null))

@@ -19,7 +19,6 @@ namespace ArtNetSetting
 	public partial class Form1 : Form
 	{
 
-		// Methods
 		public Form1()
 		{
 			// Hooked before InitializeComponent so that assemblies embedded as resources can be

@@ -7,7 +7,6 @@ namespace ArtNetSetting
 	public partial class FormChooseColor : Form
 	{
 
-		// Methods
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing && (this.components != null))

@@ -6,7 +6,6 @@ namespace ArtNetSetting
 
 	public partial class FormChooseColor : Form
 	{
-		// Methods
 		public FormChooseColor()
 		{
 			this.InitializeComponent();
